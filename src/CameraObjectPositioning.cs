@@ -1,5 +1,4 @@
 using UnityEngine;
-using tk2dRuntime.TileMap;
 using DG.Tweening;
 /// <summary>
 /// Places the HUD items from fractions of the screen size and moves the level stars along the bar

@@ -250,12 +250,12 @@ public GameObject popUp;
   // for facebook page
 	void Facebook()
 	{
-	
+		fb.GetComponent<FacebookShare>().FbShare();
 	}
 	// for twitter
 	void Twitter()
 	{
-	
+		twitter.GetComponent<TweeterShare>().Sharetweet();
 	}
 	
 	//this will play when the user click on the share button the two buttons will go down and tween will be happening (breathing effects and waving)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Gates taps with a 1.5 s cooldown and shows the game-over UI.
@@ -59,6 +58,7 @@ public class InputManager : MonoBehaviour
 	{		
 		if(!gameOver)
 		{			
+				spawnCount++;
 				StartCoroutine("SpawnBlock");			
 		}
 	}

@@ -31,6 +31,11 @@ public class MainManuManager : MonoBehaviour
        StartCoroutine("LoadingImage");
         Application.LoadLevel("Level_00");
     }
+
+    public void PlayHunt()
+    {
+        Application.LoadLevel("MapScene");
+    }
 	public void OptionClicked()
 	{		
 		OptionPanel.SetActive(true);

@@ -16,6 +16,6 @@ public class SplashScreen : MonoBehaviour
 	IEnumerator LoadMainMenu()
 	{
 		yield return new WaitForSeconds(2f);
-		Application.LoadLevel("Main_Menu");
+		Application.LoadLevel("MainMenu");
 	}	
 }

@@ -40,6 +40,7 @@ private	bool showAdforRevive=false;
 
 		if (Advertisement.isReady (zone)) {
 			Advertisement.Show (zone, options);
+			StartCoroutine (WaitForAd ());
 		}
 
 	}

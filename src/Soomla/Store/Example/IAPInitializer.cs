@@ -69,6 +69,7 @@ namespace Soomla.Store.Example
             if (var == "remove_ads_iap")
             {
                 PlayerPrefsX.SetBool("removeAd", true);
+                GameObject.Find("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript>().removeAd = true;
                 PlayAudio();
             }
 
@@ -118,6 +119,7 @@ namespace Soomla.Store.Example
             if (var == "coin_double")
             {
                 PlayerPrefsX.SetBool("coindouble", true);
+                GameObject.Find("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript>().coindouble = true;
                 print(PlayerPrefsX.GetBool("coindouble"));
                 PlayAudio();
             }
