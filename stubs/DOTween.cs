@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-	public enum Ease { Linear, InSine, OutSine, OutQuad, InBack, OutBack, OutBounce }
+	public enum Ease { InSine, OutSine, OutQuad, InBack, OutBack, OutBounce }
 
 	public class Tweener
 	{

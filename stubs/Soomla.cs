@@ -20,13 +20,8 @@ namespace Soomla.Store
 
 	public abstract class VirtualItem
 	{
-		public string Name, Description, ItemId;
-		protected VirtualItem(string name, string description, string itemId)
-		{
-			Name = name;
-			Description = description;
-			ItemId = itemId;
-		}
+		public string ItemId;
+		protected VirtualItem(string name, string description, string itemId) { ItemId = itemId; }
 	}
 
 	public class VirtualCurrency : VirtualItem
@@ -39,44 +34,28 @@ namespace Soomla.Store
 
 	public class PurchaseWithMarket : PurchaseType
 	{
-		public string ProductId;
-		public double Price;
-		public PurchaseWithMarket(string productId, double price)
-		{
-			ProductId = productId;
-			Price = price;
-		}
+		public PurchaseWithMarket(string productId, double price) { }
 	}
 
 	public abstract class PurchasableVirtualItem : VirtualItem
 	{
-		public PurchaseType PurchaseType;
-		protected PurchasableVirtualItem(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId)
-		{
-			PurchaseType = purchaseType;
-		}
+		protected PurchasableVirtualItem(string name, string description, string itemId) : base(name, description, itemId) { }
 	}
 
 	public class VirtualCurrencyPack : PurchasableVirtualItem
 	{
-		public int CurrencyAmount;
-		public string CurrencyItemId;
 		public VirtualCurrencyPack(string name, string description, string itemId, int currencyAmount, string currencyItemId, PurchaseType purchaseType)
-			: base(name, description, itemId, purchaseType)
-		{
-			CurrencyAmount = currencyAmount;
-			CurrencyItemId = currencyItemId;
-		}
+			: base(name, description, itemId) { }
 	}
 
 	public abstract class VirtualGood : PurchasableVirtualItem
 	{
-		protected VirtualGood(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId, purchaseType) { }
+		protected VirtualGood(string name, string description, string itemId) : base(name, description, itemId) { }
 	}
 
 	public class LifetimeVG : VirtualGood
 	{
-		public LifetimeVG(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId, purchaseType) { }
+		public LifetimeVG(string name, string description, string itemId, PurchaseType purchaseType) : base(name, description, itemId) { }
 	}
 
 	public static class StoreEvents

@@ -73,7 +73,7 @@ namespace UnityEngine
 		public TouchPhase phase { get; internal set; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 	public enum KeyCode { None, Escape }
 
 	public class SerializeField : Attribute { }

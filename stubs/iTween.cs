@@ -21,7 +21,7 @@ public class iTween : MonoBehaviour
 	public static void MoveBy(GameObject target, Hashtable args)
 	{
 		iTween move = target.AddComponent<iTween>();
-		move.left = new Vector3(Get(args, "x"), Get(args, "y"), Get(args, "z"));
+		move.left = new Vector3(Get(args, "x"), Get(args, "y"), 0);
 		move.speed = Get(args, "speed");
 		move.delay = Get(args, "delay");
 		move.oncomplete = args["oncomplete"] as string;

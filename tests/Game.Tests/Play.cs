@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class Play
+public abstract class Play : IDisposable
 {
 	protected readonly List<string> log = new List<string>();
 
@@ -25,6 +25,9 @@ public abstract class Play
 		Engine.Load(0);
 		Engine.Frame();
 	}
+
+	/// <summary>A script's exception is printed and play goes on, as in the engine; none may happen.</summary>
+	public void Dispose() => Assert.DoesNotContain(log, l => l.StartsWith("exception") || l.Contains("has no receiver"));
 
 	protected static GameObject Find(string name) => Engine.Find(name);
 	protected static T Get<T>(string name) => Find(name).GetComponent<T>();
