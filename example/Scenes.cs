@@ -58,7 +58,12 @@ public static class Scenes
 
 	static AudioClip Clip(string name) => new AudioClip { name = name };
 
-	static void Camera() => Make("Main Camera", null, 0, 0, -10).AddComponent<Camera>();
+	static GameObject Camera()
+	{
+		GameObject cam = Make("Main Camera", null, 0, 0, -10);
+		cam.AddComponent<Camera>();
+		return cam;
+	}
 
 	static void Splash()
 	{
@@ -124,6 +129,15 @@ public static class Scenes
 		Make("UnityAdsManager", panel).AddComponent<UnityAdsManager>();
 	}
 
+	/// <summary>The tweet names the game and its link as the Facebook share beside it does.</summary>
+	static TweeterShare Tweet(GameObject go, FacebookShare fb)
+	{
+		var tweet = go.AddComponent<TweeterShare>();
+		tweet.gameName = fb.Name;
+		tweet.gameURL = fb.Link;
+		return tweet;
+	}
+
 	static void Level00()
 	{
 		Camera();
@@ -149,10 +163,7 @@ public static class Scenes
 		var fb = menu.facebook.AddComponent<FacebookShare>();
 		menu.facebook.AddComponent<Button>().onClick.AddListener(fb.FbShare);
 		menu.tweeter = Hidden(Make("TweeterShare", panel));
-		var tweet = menu.tweeter.AddComponent<TweeterShare>();
-		tweet.gameName = fb.Name;
-		tweet.gameURL = fb.Link;
-		menu.tweeter.AddComponent<Button>().onClick.AddListener(tweet.Sharetweet);
+		menu.tweeter.AddComponent<Button>().onClick.AddListener(Tweet(menu.tweeter, fb).Sharetweet);
 		Set(Art("SideMover", 1, 1, null, 0, 3).AddComponent<SideMover>(), "speed", 5f);
 		Make("GameManager").AddComponent<GameManager>();
 	}
@@ -179,9 +190,7 @@ public static class Scenes
 
 	static void GameScene()
 	{
-		GameObject cam = Make("Main Camera", null, 0, 0, -10);
-		cam.AddComponent<Camera>();
-		var hud = cam.AddComponent<CameraObjectPositioning>();
+		var hud = Camera().AddComponent<CameraObjectPositioning>();
 		hud.bar = Art("bar", 5, 0.5f);
 		hud.ShotArea = Art("ShotArea", 0.4f, 0.4f);
 		hud.ShotArea.AddComponent<LevelController>();
@@ -224,9 +233,7 @@ public static class Scenes
 		popup.fb = Make("fb", popup.gameObject);
 		popup.fb.AddComponent<FacebookShare>();
 		popup.twitter = Make("twitter", popup.gameObject);
-		var tweet = popup.twitter.AddComponent<TweeterShare>();
-		tweet.gameName = popup.fb.GetComponent<FacebookShare>().Name;
-		tweet.gameURL = popup.fb.GetComponent<FacebookShare>().Link;
+		Tweet(popup.twitter, popup.fb.GetComponent<FacebookShare>());
 
 		Make("ScreenSot", null, 0, 12, 40).AddComponent<ScreenShotController>();
 		Label("CoinCOunter", null);

@@ -46,8 +46,7 @@ public class LevelTests : Play
 	public void AnAnimalOutsideTheReticleIsNotSnapped()
 	{
 		Transform first = Animal;
-		Engine.Send(Find("CamBtn"), "OnMouseDown", null, true);
-		Engine.Run(0.3f);
+		Shoot();
 		Assert.True(first != null);
 		Assert.Equal(50, Prefs.TotalCoin);
 		Assert.Equal("", Text("CoinCOunter"));

@@ -33,7 +33,6 @@ public abstract class Play : IDisposable
 	protected static T Get<T>(string name) => Find(name).GetComponent<T>();
 	protected static string Text(string name) => Get<tk2dTextMesh>(name).text;
 	protected static PalyerPrefControllerScript Prefs => Get<PalyerPrefControllerScript>("PlayerPrefsStore");
-	protected bool Logged(string line) => log.Any(l => l.Contains(line));
 
 	protected static void Go(string scene)
 	{
@@ -70,6 +69,13 @@ public abstract class Play : IDisposable
 		Engine.Frame();
 	}
 
+	/// <summary>A press of the camera button, and the 0.2 s until the shot is judged.</summary>
+	protected static void Shoot()
+	{
+		Engine.Send(Find("CamBtn"), "OnMouseDown", null, true);
+		Engine.Run(0.3f);
+	}
+
 	static bool InReticle(Transform animal, string[] kinds) =>
 		kinds.Any(k => animal.name == k + "bar") && Math.Abs(animal.position.x - Find("ShotArea").transform.position.x) < 0.1f;
 
@@ -84,10 +90,7 @@ public abstract class Play : IDisposable
 		{
 			if (Text("ShotCount").StartsWith("4 / 4")) Engine.Send(Find("CamBtn"), "refresh", null, true);
 			else if (Enumerable.Range(0, layer.childCount).Any(i => InReticle(layer.GetChild(i), kinds)))
-			{
-				Engine.Send(Find("CamBtn"), "OnMouseDown", null, true);
-				Engine.Run(0.3f);
-			}
+				Shoot();
 			Engine.Frame();
 		}
 	}

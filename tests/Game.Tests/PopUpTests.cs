@@ -68,12 +68,6 @@ public class CameraButtonTests : Play
 {
 	public CameraButtonTests() => Level(1);
 
-	static void Shoot()
-	{
-		Engine.Send(Find("CamBtn"), "OnMouseDown", null, true);
-		Engine.Run(0.3f);
-	}
-
 	static string Message => Get<AnimalPrefabController>("CamBtn").Scenetext.GetComponent<tk2dTextMesh>().text;
 
 	[Fact]
