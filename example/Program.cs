@@ -45,6 +45,7 @@ public static class Program
 		{
 			case "wait": Engine.Run(Number(args[0])); return;
 			case "quit": Application.Quit(); return;
+			case "suspend": Engine.Pause(true); Engine.Pause(false); break;
 			case "key": Engine.Key(Enum.Parse<KeyCode>(args[0])); break;
 			case "tap": Engine.Tap(); break;
 			case "touch": Engine.Touch(Number(args[0]), Number(args[1]), Enum.Parse<TouchPhase>(args[2], true)); break;

@@ -46,6 +46,9 @@ public class CamScriptController : MonoBehaviour
 			if(GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().SnapShotAreaSize==0.30f){
 				sizePrice=1500;
 			}
+			if(GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().SnapShotAreaSize==0.35f){
+				sizePrice=2000;
+			}
 			if(GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().SnapShotAreaSize==0.40f){
 				sizePrice=2000;
 			}
@@ -89,8 +92,8 @@ public class CamScriptController : MonoBehaviour
 
 				GameObject.Find ("ShotText").GetComponent<tk2dTextMesh> ().text = "# No of Shots: " + GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().snapLimit;
 				// After the increment, limit already equals the new snapLimit - 3, so this label
-				// shows a price of limit * 50 plus one extra step of 50.
-				GameObject.Find ("ShotText1").GetComponent<tk2dTextMesh> ().text = ((limit+1) * 50).ToString ();
+				// shows the price of the next shot.
+				GameObject.Find ("ShotText1").GetComponent<tk2dTextMesh> ().text = ((limit) * 50).ToString ();
 			} else {
 				Scenetext.GetComponent<tk2dTextMesh> ().text = "Not Enough Coins! \n Click Store to Buy Coins.";
 				// Grows the message over 2 s, then shrinks it away after a 4 s delay, so it stays
@@ -157,6 +160,9 @@ public class CamScriptController : MonoBehaviour
 			if(GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().SnapShotAreaSize==0.30f){
 				sizePrice=1500;
 			}
+			if(GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().SnapShotAreaSize==0.35f){
+				sizePrice=2000;
+			}
 			if(GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().SnapShotAreaSize==0.40f){
 				sizePrice=2000;
 			}
@@ -173,9 +179,9 @@ public class CamScriptController : MonoBehaviour
 					GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().TotalCoin = 0;
 				}
 				
-				// Repeated float additions may not land exactly on the values listed above, so
-				// later price lookups can fall through to 0.
-				snapArea = snapArea+0.05f;
+				// Rounded to two places, as repeated float additions would drift off the values
+				// listed above and later price lookups would fall through to 0.
+				snapArea = (float)System.Math.Round (snapArea+0.05f, 2);
 				
 				GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().SnapShotAreaSize = snapArea;
 				print (snapArea);
@@ -183,7 +189,7 @@ public class CamScriptController : MonoBehaviour
 
 				// The next step's price is shown as the current price plus 500.
 				GameObject.Find ("SIzeText1").GetComponent<tk2dTextMesh> ().text = (sizePrice+500).ToString();
-				// Exact equality: if the sum drifts from 0.50 the label keeps the +500 price.
+				// The last step reaches 0.50 exactly, so no further price is shown.
 				if(snapArea==0.50f){
 					GameObject.Find ("SIzeText1").GetComponent<tk2dTextMesh> ().text = "0";
 				}

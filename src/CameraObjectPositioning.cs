@@ -91,12 +91,12 @@ public GameObject bar;
 	}
 	
 	/// <summary>
-	/// lifecheck starts equal to starCount, so the loop condition is false on entry and no star is
-	/// moved back.
+	/// lifecheck is the starCount of a level with no star, so every earned star is moved back and
+	/// starCount returns to 1.
 	/// </summary>
 	public void PlaceStar()
 	{
-		int lifecheck = starCount;
+		int lifecheck = 1;
 		int k=0;
 		while(lifecheck<starCount)
 		{

@@ -26,6 +26,8 @@ public class LevelController : MonoBehaviour {
 		CancelInvoke("SpawnAnimal");
 		CancelInvoke("TimeUp");
 		ended = false;
+		// A revive moves the stars back, so the next snap earns them again from the counts.
+		stars = 0;
 		InvokeRepeating("SpawnAnimal", 0, 3f);
 		Invoke("TimeUp", 60f);
 	}

@@ -53,11 +53,17 @@ public class PalyerPrefControllerScript : MonoBehaviour {
 	
 	
 	void  OnApplicationQuit(){
-			// Progress is written only on quit, so a crash before then loses changes since the
-			// last save.
+			// Progress is written on quit, and on pause below, since a suspended app may be killed
+			// with no quit.
 			SaveData ();
 			
  	}
+	
+	void OnApplicationPause(bool pause){
+		if(pause){
+			SaveData ();
+		}
+	}
 	
 	void SaveData(){
 		

@@ -18,15 +18,14 @@ private	bool showAdforRevive=false;
 	}
 
 	void ShowAdForFreeCoin(){
+		// The flag is set only when an ad is ready and shown, so no later ad's result acts on it.
+		showAdForCOin = Advertisement.isReady ("rewardedVideo");
 		ShowAd ("rewardedVideo");
-		// The flag is set even when no ad was ready and none is shown, so it stays set until some
-		// later ad's result arrives.
-		showAdForCOin = true; 
 
 	}
 	void ShowAdForRevive(){
+		showAdforRevive = Advertisement.isReady ("rewardedVideo");
 		ShowAd ("rewardedVideo");
-		showAdforRevive = true; 
 	}
 
 	public void ShowAd (string zone = "rewardedVideo") {

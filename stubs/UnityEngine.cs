@@ -483,6 +483,13 @@ namespace UnityEngine
 			Send(go, "OnMouseDrag", null, true);
 		}
 
+		/// <summary>The device sends the app to the background (true) or brings it back (false).</summary>
+		public static void Pause(bool paused)
+		{
+			foreach (GameObject g in objects.Where(g => g.activeInHierarchy).ToList())
+				Send(g, "OnApplicationPause", paused, false);
+		}
+
 		/// <summary>Sends a message as a button would; false when the object has no receiver.</summary>
 		public static bool Send(GameObject go, string method, object value, bool required)
 		{

@@ -64,6 +64,8 @@ public class LevelTests : Play
 	[Fact]
 	public void TheClockFailsALevelAndARevivePlaysOnToTheNextEnd()
 	{
+		CameraObjectPositioning stars = Get<CameraObjectPositioning>("Main Camera");
+		Hunt(() => stars.starCount > 1, "dear");
 		Engine.Run(60.1f);
 		Assert.Equal("level failed", Get<tk2dSprite>("popUp").CurrentSprite.name);
 		Assert.True(Find("reviveBtn").activeSelf);
@@ -75,6 +77,11 @@ public class LevelTests : Play
 		Engine.Run(1.1f);
 		Assert.False(Find("gameover").activeSelf);
 		Assert.False(Find("Black").activeSelf);
+		Assert.Equal(1, stars.starCount);
+		Engine.Run(0.5f);
+		Assert.Equal(2.85f, Find("star_1").transform.localPosition.x, 2);
+		Hunt(() => stars.starCount > 1, "dear");
+		Assert.Equal(2, stars.starCount);
 		Assert.True(Find("Layer").transform.childCount > animals);
 		log.Clear();
 		Engine.Run(60);

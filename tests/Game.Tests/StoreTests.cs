@@ -15,7 +15,7 @@ public class StoreTests : Play
 		Assert.Equal(5, Prefs.snapLimit);
 		Assert.Equal(0, Prefs.TotalCoin);
 		Assert.Equal("# No of Shots: 5", Text("ShotText"));
-		Assert.Equal("150", Text("ShotText1"));
+		Assert.Equal("100", Text("ShotText1"));
 		Prefs.TotalCoin = 1000;
 		Send("CamScriptController", "refreshTimeUpdate");
 		Assert.Equal(18, Prefs.ReloadTime);
@@ -25,6 +25,10 @@ public class StoreTests : Play
 		Assert.Equal(400, Prefs.TotalCoin);
 		Assert.Equal("400", Text("TotalCoin"));
 		Assert.Equal("1000", Text("SIzeText1"));
+		Prefs.TotalCoin = 10000;
+		for (int i = 0; i < 5; i++) Send("CamScriptController", "reticleSizeUpdate");
+		Assert.Equal(0.5f, Prefs.SnapShotAreaSize);
+		Assert.Equal(10000 - 1000 - 1500 - 2000 - 2000 - 2500, Prefs.TotalCoin);
 	}
 
 	[Fact]
@@ -101,7 +105,7 @@ public class StoreTests : Play
 	}
 
 	[Fact]
-	public void ASkippedOrFailedAdGivesNothing()
+	public void ASkippedFailedOrUnreadyAdGivesNothing()
 	{
 		foreach (ShowResult result in new[] { ShowResult.Skipped, ShowResult.Failed })
 		{
@@ -113,5 +117,10 @@ public class StoreTests : Play
 			Engine.Run(1.2f);
 			Assert.Equal(50, Prefs.TotalCoin);
 		}
+		// While an ad shows no other is ready, so this ask must not reward the showing one.
+		Send("UnityAdsManager", "ShowAd");
+		Send("UnityAdsManager", "ShowAdForFreeCoin");
+		Engine.Run(1.2f);
+		Assert.Equal(50, Prefs.TotalCoin);
 	}
 }
