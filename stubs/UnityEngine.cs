@@ -389,8 +389,7 @@ namespace UnityEngine
 
 		public static void Quit()
 		{
-			foreach (GameObject g in Engine.objects.Where(g => g.activeInHierarchy).ToList())
-				Engine.Send(g, "OnApplicationQuit", null, false);
+			Engine.Broadcast("OnApplicationQuit", null);
 			Engine.quit = true;
 			Engine.Log("quit");
 		}
@@ -484,10 +483,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>The device sends the app to the background (true) or brings it back (false).</summary>
-		public static void Pause(bool paused)
+		public static void Pause(bool paused) => Broadcast("OnApplicationPause", paused);
+
+		/// <summary>An app event, sent to every active object that has a receiver.</summary>
+		internal static void Broadcast(string method, object value)
 		{
 			foreach (GameObject g in objects.Where(g => g.activeInHierarchy).ToList())
-				Send(g, "OnApplicationPause", paused, false);
+				Send(g, method, value, false);
 		}
 
 		/// <summary>Sends a message as a button would; false when the object has no receiver.</summary>
