@@ -10,7 +10,6 @@ public class LevelController : MonoBehaviour {
 	// Snapped animals per kind, in the order of kinds; a revive goes on from these.
 	int[] counts = new int[4];
 	int coinsEarned = 0;
-	int stars = 0;
 	bool ended = false;
 
 	void Start () {
@@ -26,8 +25,6 @@ public class LevelController : MonoBehaviour {
 		CancelInvoke("SpawnAnimal");
 		CancelInvoke("TimeUp");
 		ended = false;
-		// A revive moves the stars back, so the next snap earns them again from the counts.
-		stars = 0;
 		InvokeRepeating("SpawnAnimal", 0, 3f);
 		Invoke("TimeUp", 60f);
 	}
@@ -93,11 +90,12 @@ public class LevelController : MonoBehaviour {
 				allMet = false;
 			}
 		}
-		// A star for each third of the total aim reached.
-		while(stars<3 && progress*3 >= total*(stars+1))
+		// A star for each third of the total aim reached; starCount is one more than the stars
+		// shown, and a revive moves them back, so the next snap earns them again.
+		CameraObjectPositioning camera = GameObject.Find("Main Camera").GetComponent<CameraObjectPositioning>();
+		while(camera.starCount<4 && progress*3 >= total*camera.starCount)
 		{
-			GameObject.Find("Main Camera").GetComponent<CameraObjectPositioning>().positioningForStarAnim();
-			stars++;
+			camera.positioningForStarAnim();
 		}
 		if(allMet)
 		{
