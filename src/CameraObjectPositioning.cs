@@ -37,40 +37,40 @@ public GameObject bar;
 	}
 	
 	/// <summary>
-	/// x picks the side (1 or -1): the copy spawns at that edge of the bar, is mirrored by -x and
-	/// drifts toward the other side. no is 1-based, so sprite index no-1 is used.
+	/// side is 1 or -1: the copy spawns at that edge of the bar, is mirrored by -side and drifts
+	/// toward the other side. kind is 1-based, so sprite index kind-1 is used.
 	/// </summary>
-	public void PositioningforAnimBar(int no,int x, string name)
+	public void PositioningforAnimBar(int kind,int side, string name)
 	{
 		GameObject BarPrefabs = (GameObject) Instantiate(animForbar);
 		BarPrefabs.transform.parent=GameObject.Find("Layer").transform;
 		Vector3 spriteSize = bar.GetComponent<SpriteRenderer>().bounds.size;
-		Vector3 vec=new Vector3(bar.transform.position.x+spriteSize.x/2*x,bar.transform.position.y,48);
-		BarPrefabs.transform.localScale=new Vector3(BarPrefabs.transform.localScale.x*-x,BarPrefabs.transform.localScale.y,BarPrefabs.transform.localScale.z);
+		Vector3 vec=new Vector3(bar.transform.position.x+spriteSize.x/2*side,bar.transform.position.y,48);
+		BarPrefabs.transform.localScale=new Vector3(BarPrefabs.transform.localScale.x*-side,BarPrefabs.transform.localScale.y,BarPrefabs.transform.localScale.z);
 		BarPrefabs.transform.position=vec;
 		BarPrefabs.name=name+"bar";
-		BarPrefabs.GetComponent<tk2dSprite>().SetSprite((no-1));
-		// This default speed is only kept when no is not 1 to 4; those cases set their own speed
+		BarPrefabs.GetComponent<tk2dSprite>().SetSprite((kind-1));
+		// This default speed is only kept when kind is not 1 to 4; those cases set their own speed
 		// and lifetime.
-		BarPrefabs.GetComponent<Rigidbody2D>().velocity= new Vector3(0.16f*-x,0,-1);
+		BarPrefabs.GetComponent<Rigidbody2D>().velocity= new Vector3(0.16f*-side,0,-1);
 		
-		if(no==1){
+		if(kind==1){
 		Destroy(BarPrefabs,20);
-		BarPrefabs.GetComponent<Rigidbody2D>().velocity = new Vector3(0.16f*-x,0,-1);
+		BarPrefabs.GetComponent<Rigidbody2D>().velocity = new Vector3(0.16f*-side,0,-1);
 		}
-		if(no==2){
+		if(kind==2){
 		
 		Destroy(BarPrefabs,13);
-		BarPrefabs.GetComponent<Rigidbody2D>().velocity = new Vector3(0.21f*-x,0,-1);
+		BarPrefabs.GetComponent<Rigidbody2D>().velocity = new Vector3(0.21f*-side,0,-1);
 		}
-		if(no==3){
+		if(kind==3){
 		Destroy(BarPrefabs,13);
-		BarPrefabs.GetComponent<Rigidbody2D>().velocity = new Vector3(0.25f*-x,0,-1);
+		BarPrefabs.GetComponent<Rigidbody2D>().velocity = new Vector3(0.25f*-side,0,-1);
 		}
-		if(no==4){
+		if(kind==4){
 			
 		Destroy(BarPrefabs,12);
-		BarPrefabs.GetComponent<Rigidbody2D>().velocity = new Vector3(0.25f*-x,0,-1);
+		BarPrefabs.GetComponent<Rigidbody2D>().velocity = new Vector3(0.25f*-side,0,-1);
 		}
 		
 	}

@@ -26,10 +26,10 @@ public GameObject popUp;
 	float[] posx={-1.06f,-0.03f, 1.02f};
 	float[] posy={0.99f,1.24f,1.01f};
 	float[] rotate={15.08f,0,-29.66f};
-	bool shwstore;
+	bool storeShown;
 	
 	//Finishing the game 
-	public void FinishGame(int i,int dear,int rabbit,int bird,int dog,int coin,int totalcoin)
+	public void FinishGame(int level,int dear,int rabbit,int bird,int dog,int coin,int totalcoin)
 	{
 		
 		gameover.SetActive(true);
@@ -141,9 +141,9 @@ public GameObject popUp;
 		// Ignores clicks while the store panel is still moving, so toggles cannot stack.
 		if(!DOTween.IsTweening(GameObject.Find("StoreScriptController").transform))	
 		{
-			if(shwstore==false)
+			if(storeShown==false)
 			{
-				shwstore=true;
+				storeShown=true;
 				Vector3 vec=new Vector3(0,1.93f,29f);
 				GameObject.Find("StoreScriptController").transform.DOLocalMove(vec,1).SetEase(Ease.InSine);
 				// The game pauses only after the one-second slide in ends.
@@ -155,7 +155,7 @@ public GameObject popUp;
 				// the pause state stays in step with the panel.
 				CancelInvoke("GamePause");
 				GamePause();
-				shwstore=false;
+				storeShown=false;
 				Vector3 vec=new Vector3(26,1.93f,29f);
 				GameObject.Find("StoreScriptController").transform.DOLocalMove(vec,1).SetEase(Ease.InBack);
 			}

@@ -2,7 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 
 public class IntroSceneSizeController : MonoBehaviour {
-	bool shwstore;
+	bool storeShown;
 	// Use this for initialization
 	void Start () {
 	
@@ -40,16 +40,16 @@ public class IntroSceneSizeController : MonoBehaviour {
 		// A toggle is ignored while the panel is still moving, so the flag stays in step with
 		// where the panel is.
 		if(!DOTween.IsTweening (GameObject.Find ("StoreScriptController").transform))
-		if (!shwstore) {
-			shwstore = true;
-			Vector3 currentPos = new Vector3(0f,1.93f,-24f);
+		if (!storeShown) {
+			storeShown = true;
+			Vector3 targetPosition = new Vector3(0f,1.93f,-24f);
 			
-			GameObject.Find ("StoreScriptController").transform.DOLocalMove (currentPos, 1f, false).SetEase (Ease.InSine);
+			GameObject.Find ("StoreScriptController").transform.DOLocalMove (targetPosition, 1f, false).SetEase (Ease.InSine);
 		} else {
-			shwstore = false;
-			Vector3 currentPos = new Vector3(26f,1.93f,-24f);
+			storeShown = false;
+			Vector3 targetPosition = new Vector3(26f,1.93f,-24f);
 			
-			GameObject.Find ("StoreScriptController").transform.DOLocalMove (currentPos, 1f, false).SetEase (Ease.InBack);
+			GameObject.Find ("StoreScriptController").transform.DOLocalMove (targetPosition, 1f, false).SetEase (Ease.InBack);
 					
 		}
 		

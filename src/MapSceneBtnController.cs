@@ -12,7 +12,7 @@ public class MapSceneBtnController : MonoBehaviour {
 	/// </summary>
 	string[] levelname={"level1","level2","level3","level4","level5","level6","level7","level8","level9","level10","level11","level12","level13","level14","level15"};
 	public GameObject glow;
-	bool shwstore=false;
+	bool storeShown=false;
 	int levelNo=0;
 	int starNo = 0;
 	// Use this for initialization
@@ -208,12 +208,12 @@ public class MapSceneBtnController : MonoBehaviour {
 		// Ignores the press while the store is still sliding, so a toggle cannot reverse a move
 		// midway.
 		if(!DOTween.IsTweening(GameObject.Find("StoreScriptController").transform)) {
-			if(!shwstore){
-				shwstore=true;
+			if(!storeShown){
+				storeShown=true;
 				Vector3 targetPosition = new Vector3 (0.0f, 1.93f, -25.0f);
 				GameObject.Find("StoreScriptController").transform.DOLocalMove(targetPosition,1.0f).SetEase(Ease.InSine);
 			}else{
-				shwstore=false;
+				storeShown=false;
 				// Slides the store off screen to the right.
 				Vector3 targetPosition = new Vector3 (26.0f,1.93f, -25.0f);
 				GameObject.Find("StoreScriptController").transform.DOLocalMove(targetPosition,1.0f).SetEase(Ease.InBack);
