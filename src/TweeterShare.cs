@@ -13,7 +13,7 @@ public class TweeterShare : MonoBehaviour
     {
         // Each value is URL-escaped separately, so spaces and symbols in gameName and gameURL
         // survive in the text parameter.
-        Application.OpenURL("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL("Hurraahh! Get " + gameName + " free on Android " + gameURL) +
+        Application.OpenURL(Address + "?text=" + WWW.EscapeURL("Hurraahh! Get " + gameName + " free on Android " + gameURL) +
         "&amp;url=" + WWW.EscapeURL("\t") +
         "&amp;related=" + WWW.EscapeURL("\t") +
         "&amp;lang=" + WWW.EscapeURL("en"));
