@@ -31,7 +31,7 @@ public class CamScriptController : MonoBehaviour
 			// coins.
 			limit = limit - 3;
 			GameObject.Find ("ShotText").GetComponent<tk2dTextMesh> ().text = "# No of Shots: " + GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().snapLimit;
-			GameObject.Find ("ShotText1").GetComponent<tk2dTextMesh> ().text = ((limit) * 50).ToString ();
+			GameObject.Find ("ShotText1").GetComponent<tk2dTextMesh> ().text = (limit * 50).ToString ();
 			GameObject.Find ("SIzeText").GetComponent<tk2dTextMesh> ().text = "# Reticle Size: " + snapArea.ToString ();
 				
 			int sizePrice=0;
@@ -93,7 +93,7 @@ public class CamScriptController : MonoBehaviour
 				GameObject.Find ("ShotText").GetComponent<tk2dTextMesh> ().text = "# No of Shots: " + GameObject.Find ("PlayerPrefsStore").GetComponent<PalyerPrefControllerScript> ().snapLimit;
 				// After the increment, limit already equals the new snapLimit - 3, so this label
 				// shows the price of the next shot.
-				GameObject.Find ("ShotText1").GetComponent<tk2dTextMesh> ().text = ((limit) * 50).ToString ();
+				GameObject.Find ("ShotText1").GetComponent<tk2dTextMesh> ().text = (limit * 50).ToString ();
 			} else {
 				Scenetext.GetComponent<tk2dTextMesh> ().text = "Not Enough Coins! \n Click Store to Buy Coins.";
 				// Grows the message over 2 s, then shrinks it away after a 4 s delay, so it stays

@@ -49,7 +49,7 @@ public GameObject bar;
 		BarPrefabs.transform.localScale=new Vector3(BarPrefabs.transform.localScale.x*-side,BarPrefabs.transform.localScale.y,BarPrefabs.transform.localScale.z);
 		BarPrefabs.transform.position=vec;
 		BarPrefabs.name=name+"bar";
-		BarPrefabs.GetComponent<tk2dSprite>().SetSprite((kind-1));
+		BarPrefabs.GetComponent<tk2dSprite>().SetSprite(kind-1);
 		// This default speed is only kept when kind is not 1 to 4; those cases set their own speed
 		// and lifetime.
 		BarPrefabs.GetComponent<Rigidbody2D>().velocity= new Vector3(0.16f*-side,0,-1);
@@ -97,14 +97,11 @@ public GameObject bar;
 	public void PlaceStar()
 	{
 		int lifecheck = 1;
-		int k=0;
 		while(lifecheck<starCount)
 		{
-			int net = starCount-1;
-			star= GameObject.Find("star_"+net);
+			star= GameObject.Find("star_"+(starCount-1));
 			star.transform.DOLocalMove(new Vector3(starPosatStart[starCount-2],star.transform.localPosition.y, star.transform.localPosition.z), 0.5f);
 			starCount--;		
-			k++;
 		}
 	}
 }

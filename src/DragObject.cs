@@ -40,7 +40,7 @@ private float dist;
 	     transform.localScale = xWidth;
 	 
 	     Vector3 yHeight = transform.localScale;
-	     yHeight.y = worldScreenHeight / height + 1.5f;  ;
+	     yHeight.y = worldScreenHeight / height + 1.5f;
 	     transform.localScale = yHeight;
 
 	}

@@ -22,6 +22,6 @@ public class FacebookShare : MonoBehaviour {
 	/// </summary>
 	string SpaceHere (string val)
 	{
-		return (val.Replace (" ", "%20"));
+		return val.Replace (" ", "%20");
 	}
 }

@@ -25,11 +25,11 @@ public class IntroSceneSizeController : MonoBehaviour {
 		
 		Vector3 xWidth = transform.localScale;
 		// The added 0.5 overscales a little so no edge shows.
-		xWidth.x = worldScreenWidth / width + (0.5f);
+		xWidth.x = worldScreenWidth / width + 0.5f;
 		transform.localScale = xWidth;
 		
 		Vector3 yHeight = transform.localScale;
-		yHeight.y = worldScreenHeight / height +(0.5f); 
+		yHeight.y = worldScreenHeight / height + 0.5f; 
 		yHeight.z = 1;
 		transform.localScale = yHeight;
 	}

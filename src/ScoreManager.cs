@@ -18,7 +18,6 @@ public class ScoreManager : MonoBehaviour
 	void Start () {
 		inputManager = FindObjectOfType<InputManager>();
 		
-		PlayerPrefs.GetInt("HighScorePref");
 		highScore = PlayerPrefs.GetInt("HighScorePref");
 		// Scores are shown with a leading " 0", so 7 shows as " 07" and 12 as " 012".
 		showHighScoreText.text = " 0"+highScore.ToString();
